@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// A camera that a PlatformNode can switch to
+public class CustomCamera : MonoBehaviour {
+}
