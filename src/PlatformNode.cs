@@ -43,11 +43,8 @@ public class PlatformNode : MonoBehaviour {
 			// (1.2 + 0.4) = 1.4.
 			for (int i = 0; i < cameras.Length; i++) {
 
-				int d = deaths [i];
-				int s = skips [i];
-				int su = successes [i];
 				//score formula
-				scores [i] = (su) - (0.6f * s + 0.4f * d);
+				scores [i] = successes [i] - (0.6f * skips [i] + 0.4f * deaths [i]);
 			}
 
 		}

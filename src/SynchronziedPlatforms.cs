@@ -14,9 +14,7 @@ public class SynchronziedPlatforms : MonoBehaviour {
 			Vector3 end = currentPlatform.endPoint.position;
 			// Each platform gets an equal share of totalTime for its leg. For example, totalTime 6
 			// with 3 platforms and a distance of 4 gives 4 / 2 = 2 units per second.
-			float velocity = Vector3.Distance(start, end) / (totalTime / platforms.Length);
-
-			currentPlatform.velocity = velocity;
+			currentPlatform.velocity = Vector3.Distance(start, end) / (totalTime / platforms.Length);
 
 			//calculate the flip time
 			currentPlatform.CalculateFlipTime();
