@@ -36,7 +36,7 @@ public class PlatSpawner : MonoBehaviour {
 			g.transform.position += (platEnd.position - platStart.position).normalized * platSpeed * Time.deltaTime;
 			// The threshold is one frame's step, so a platform is caught the frame before it would
 			// pass the end point.
-			if (Vector3.Distance(g.transform.position, platEnd.transform.position) < platSpeed * Time.deltaTime) {
+			if (Vector3.Distance(g.transform.position, platEnd.position) < platSpeed * Time.deltaTime) {
 				//make plat start falling
 				platforms.Remove(g);
 				// Step back so the element that shifted into slot i after the removal is not
