@@ -91,7 +91,7 @@ public class PlatformNode : MonoBehaviour {
 				do {
 						a--;
 
-						bool found = false;
+						bool swapped = false;
 						for (int i = 0; i < a; i++) {
 								if (scores [i] < scores [i + 1]) {
 										Debug.Log ("SWAPPED: " + cameras [i].name + " " + cameras [i + 1].name);
@@ -115,12 +115,12 @@ public class PlatformNode : MonoBehaviour {
 										cameras [i] = cameras [i + 1];
 										cameras [i + 1] = cam;
 
-										found = true;
+										swapped = true;
 
 
 								}
 						}
-						if (!found) {
+						if (!swapped) {
 								break;
 						}
 				} while(a >= 0);
